@@ -2,7 +2,6 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.Attributes;
 using System.Windows;
-using Autodesk.Revit.DB.ExtensibleStorage;
 
 namespace SharedParametersCheck
 {

@@ -402,8 +402,9 @@ namespace SharedParametersCheck
                 SharedParameterInfo spi = kvPair.Value;
 
                 // The results filter is applied while rows are built. Changing the filter
-                // therefore needs DisplayAllResults to rebuild every row from the cache.
-                if (resultsFilter.Equals("") || ContainsFilterWord(spi.mName, resultsFilter))
+                // therefore needs DisplayAllResults to rebuild every row from the cache, which
+                // leaves out the parameters deleted since.
+                if (!spi.mDeleted && (resultsFilter.Equals("") || ContainsFilterWord(spi.mName, resultsFilter)))
                 {
                     ListViewItem lvi = null;
 
@@ -539,6 +540,7 @@ namespace SharedParametersCheck
             Properties.Settings.Default.SplitterDistance = mSplitContainer.SplitterDistance;
             Properties.Settings.Default.Folder = mFolderTextBox.Text.Trim();
             Properties.Settings.Default.SubFolders = mSubFolderCheckBox.Checked;
+            Properties.Settings.Default.IgnoreBackupFiles = mIgnoreBackupFilesCheckBox.Checked;
             Properties.Settings.Default.ProjectBased = mCurrentProjectRadioButton.Checked;
 
             Properties.Settings.Default.ResultsColumnWidths = mResultsListViewUtils.SaveColumnWidths();
