@@ -43,9 +43,15 @@ namespace SharedParametersCheck.Tests
                 object answer = shown.Count <= answers.Length ? answers[shown.Count - 1] : DialogResult.OK;
                 if (answer is string path)
                 {
-                    FieldInfo owner = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
-                    ((FileDialog)owner.GetValue(form)).FileName = path;
-                    answer = DialogResult.OK;
+                    // Mono's file dialog: the path typed into its file name box, then Save.
+                    object dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    Control Field(string name)
+                    {
+                        return (Control)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    }
+                    Field("fileNameComboBox").Text = path;
+                    ((Button)Field("openSaveButton")).PerformClick();
+                    return;
                 }
                 form.DialogResult = (DialogResult)answer;
             };
