@@ -76,7 +76,11 @@ namespace SharedParametersCheck.Tests
         [Fact]
         public void ListingShowsTheFilesWithTheBackupAndSubFolderOptions()
         {
-            ListFolder(mFolder);
+            // Folder: the dialog starts at the folder in the box, and OK lists it.
+            Ui.Find<RadioButton>(mForm, "mFamilyFilesRadioButton").Checked = true;
+            Ui.Find<TextBox>(mForm, "mFolderTextBox").Text = mFolder;
+            var shown = Ui.Answer(() => Ui.Click(mForm, "mFolderButton"), DialogResult.OK);
+            Assert.Single(shown);
 
             Assert.Equal("Broken.rfa,Chair.0001.rfa,Chair.rfa,Office.rte", Names());
             Assert.Equal("Files (4) - 0 selected", Label());
