@@ -153,8 +153,9 @@ namespace AlviVex
             }
             else
             {
-                // -1 signals a missing root folder. In this case no folder exceptions are alerted,
-                // and the progress bar started above is left running without End being called.
+                // -1 signals a missing root folder. In this case no folder exceptions are alerted.
+                if (mProgressBarUtils != null)
+                    mProgressBarUtils.End();
                 return -1;
             }
             if (warnFolderExceptions == true)
@@ -231,10 +232,10 @@ namespace AlviVex
                     currentSubFolder = currentSubFolder.Substring(1);
                 di.mSubFolder = currentSubFolder;
                 mDirectoryList.Add(di);
-                // The patterns are split on commas and passed as-is, with no trimming, so "*.rvt,
-                // *.txt" searches for " *.txt" with a leading space. An empty entry means every
-                // file. The same file can be added twice if two patterns both match it.
-                foreach (string pattern in mPattern.Split(','))
+                // The patterns are split on commas and trimmed, so "*.rvt, *.txt" searches for
+                // "*.txt". An empty entry means every file. A file that an earlier pattern has
+                // already added is skipped.
+                foreach (string pattern in mPattern.Split(',').Select(p => p.Trim()))
                 {
                     try
                     {
@@ -242,6 +243,8 @@ namespace AlviVex
                         foreach (string fnFullName in sa)
                         {
                             string fnShortName = Path.GetFileName(fnFullName);
+                            if (di.mFiles.Exists(f => f.mFileName.Equals(fnShortName)))
+                                continue;
                             bool useFile = true;
                             // The include test runs before the ignore test. A file that passes the
                             // include regexes is still dropped if it matches any ignore regex.
@@ -303,6 +306,8 @@ namespace AlviVex
                         string[] sa = Directory.GetDirectories(folder);
                         foreach (string subFolder in sa)
                         {
+                            if (mProgressBarUtils != null && mProgressBarUtils.mCancelled == true)
+                                break;
                             ReadFolder(subFolder);
                         }
                     }

@@ -334,8 +334,8 @@ namespace AlviVex
                     int int1 = (int)item1.SubItems[mColumnNumber].Tag;
                     int int2 = (int)item2.SubItems[mColumnNumber].Tag;
                     if (mSortOrder == SortOrder.Ascending)
-                        return int1 < int2 ? -1 : 1;
-                    return int1 < int2 ? 1 : -1;
+                        return int1.CompareTo(int2);
+                    return int2.CompareTo(int1);
                 }
                 catch
                 {
@@ -355,8 +355,8 @@ namespace AlviVex
                     if (item2.SubItems[mColumnNumber].Tag != null)
                         fs2 = (long)item2.SubItems[mColumnNumber].Tag;
                     if(mSortOrder == SortOrder.Ascending)
-                        return fs1 < fs2 ? -1 : 1;
-                    return fs1 < fs2 ? 1 : -1;
+                        return fs1.CompareTo(fs2);
+                    return fs2.CompareTo(fs1);
                 }
                 catch
                 {
@@ -397,9 +397,9 @@ namespace AlviVex
                 }
                 if (mSortOrder == SortOrder.Ascending)
                 {
-                    return d1 < d2 ? -1 : 1;
+                    return d1.CompareTo(d2);
                 }
-                return d1 < d2 ? 1 : -1;
+                return d2.CompareTo(d1);
             }
         }
 
@@ -459,9 +459,7 @@ namespace AlviVex
             mProgressMessage = msg;
             mProgressCount = 0;
             mCancelled = false;
-            // ProgressBar.Maximum is set through Convert.ToInt16, so totals above 32000 are
-            // divided by 10 to stay within short range. For example, 50000 gives a maximum of
-            // 5000. A total of 327680 or more still overflows and throws.
+            // Totals above 32000 are divided by 10, so 50000 gives a maximum of 5000.
             if (progressTotal > 32000)
             {
                 mProgressScale = 10;
@@ -489,7 +487,7 @@ namespace AlviVex
             mCancelButton.Visible = true;
             mProgressLabel.Visible = true;
             if (progressTotal > 0)
-                mProgressBar.Maximum = (int)Convert.ToInt16(progressTotal / mProgressScale);
+                mProgressBar.Maximum = Convert.ToInt32(progressTotal / mProgressScale);
             mProgressBar.Step = 1;
             mProgressBar.Value = 0;
             mProgressBar.Visible = true;
@@ -530,12 +528,11 @@ namespace AlviVex
         public void Update(int inc = 1)
         {
             mProgressCount += inc;
-            int prog = Convert.ToInt16(mProgressCount / mProgressScale);
+            int prog = Convert.ToInt32(mProgressCount / mProgressScale);
             DateTime dt = DateTime.Now;
-            // TimeSpan.Milliseconds is only the millisecond part of the interval, from 0 to 999,
-            // not the total. A gap of 1.05 seconds reads as 50, so some updates are skipped. mDt
-            // starts at its default value, so the first check uses whatever that difference gives.
-            if (((DateTime.Now) - mDt).Milliseconds >= 100 && prog != 0)
+            // The bar is redrawn at most every 100 milliseconds. mDt starts at its default value,
+            // so the first update always redraws.
+            if (((DateTime.Now) - mDt).TotalMilliseconds >= 100 && prog != 0)
             {
                 mProgressLabel.Text = string.Format("{0}: {1} / {2}", mProgressMessage, prog, mProgressBar.Maximum);
                 if (prog <= mProgressBar.Maximum)

@@ -115,6 +115,42 @@ namespace SharedParametersCheck.Tests
         }
 
         [Fact]
+        public void ProgressBarTakesLargeTotalsAndItsCancelStopsTheFolderScan()
+        {
+            Form form = new Form();
+            ProgressBar bar = new ProgressBar();
+            PictureBox cancel = new PictureBox();
+            Label label = new Label();
+            form.Controls.AddRange(new Control[] { bar, cancel, label });
+            QUASALIAProgressBar progress = new QUASALIAProgressBar(form, bar, cancel, label, false);
+
+            progress.Start("Scanning Files", 400000);
+            progress.Update(400000);
+            Assert.Equal(40000, bar.Value);
+            progress.End();
+
+            string folder = Ui.TempFolder();
+            Ui.WriteDocument(folder, "Chair.rfa", "# empty");
+            Ui.WriteDocument(folder, "Sub/Lamp.rfa", "# empty");
+            QUASALIAFolderSearch search = new QUASALIAFolderSearch(folder, "*.rfa", true, progress);
+            Assert.Equal(1, search.DirectoryCount(false));
+            // Cancel is clicked as the scan starts: the root's files are kept, no sub-folder is read.
+            Timer timer = new Timer();
+            timer.Interval = 1;
+            timer.Tick += (sender, e) =>
+            {
+                timer.Stop();
+                progress.mCancelled = true;
+            };
+            timer.Start();
+            System.Threading.Thread.Sleep(50);
+            Assert.Equal(1, search.PerformFileSearch(false));
+            Assert.Equal("Chair.rfa", search.mFileList.Single().mFileName);
+            timer.Dispose();
+            form.Dispose();
+        }
+
+        [Fact]
         public void SizeStringUsesThePowerOf1024BelowTheSize()
         {
             string folder = Ui.TempFolder();
