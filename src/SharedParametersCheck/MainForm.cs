@@ -141,7 +141,8 @@ namespace SharedParametersCheck
 
             mSplitContainer.Panel1.Enabled = false;
 
-            mCurrentProjectRadioButton.Checked = true;
+            mCurrentProjectRadioButton.Checked = mProjectBased;
+            mFamilyFilesRadioButton.Checked = !mProjectBased;
             SetupUI();
 
 
@@ -1052,7 +1053,7 @@ namespace SharedParametersCheck
                         }
                     }
 
-                    if (theDoc != null)
+                    if (theDoc != null && wasOpened == false)
                     {
 
                         if (DeleteParameter(lvi, theDoc, spi))
@@ -1245,7 +1246,17 @@ namespace SharedParametersCheck
                         }
                         if (wasOpened == false)
                         {
-                            UIDocument uiDoc = mUiApp.OpenAndActivateDocument(pathName);
+                            UIDocument uiDoc = null;
+                            try
+                            {
+                                uiDoc = mUiApp.OpenAndActivateDocument(pathName);
+                            }
+                            catch (System.Exception exy)
+                            {
+                                JR.Utils.GUI.Forms.FlexibleMessageBox.Show(string.Format("Unable to open file: '{0}'\nException: {1}\nPerhaps saved with a later version of Revit.", pathName, exy.Message),
+                         MSGBOXTITLE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                                continue;
+                            }
                             if (uiDoc != null)
                             {
                                 Autodesk.Revit.DB.Document theDoc = uiDoc.Document;
@@ -1312,12 +1323,12 @@ namespace SharedParametersCheck
 
         private void mFilesFilterPictureBox_Click(object sender, EventArgs e)
         {
-            mFilesFilterPictureBox.Focus();
+            mFilterTextBox.Focus();
         }
 
         private void mResultsFilterPictureBox_Click(object sender, EventArgs e)
         {
-            mResultsFilterPictureBox.Focus();
+            mResultsFilterTextBox.Focus();
         }
 
         public bool ContainsFilterWord(String name, String filter)

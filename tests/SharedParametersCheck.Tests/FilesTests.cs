@@ -186,15 +186,18 @@ namespace SharedParametersCheck.Tests
             ListFolder(mFolder);
             mLauncher.mUiApp.OpenAndActivateDocument(Path.Combine(mFolder, "Office.rte"));
             mLauncher.mUiApp.OpenAndActivateDocument(mProject);
-            Check("Chair.rfa", "Office.rte");
+            Check("Broken.rfa", "Chair.rfa", "Office.rte");
 
             var shown = Ui.Answer(() => Ui.Click(mForm, "mOpenFileButton"));
 
-            Assert.Equal(new[] { "The following files were already open:\nOffice.rte\n\nThe following files have been opened:\n" + Path.Combine(mFolder, "Chair.rfa") }, shown);
+            Assert.Equal(2, shown.Count);
+            Assert.StartsWith("Unable to open file: '" + Path.Combine(mFolder, "Broken.rfa") + "'", shown[0]);
+            Assert.Equal("The following files were already open:\nOffice.rte\n\nThe following files have been opened:\n" + Path.Combine(mFolder, "Chair.rfa"), shown[1]);
             Assert.Equal(3, mLauncher.mUiApp.Application.Documents.Count);
             Assert.Equal(mProject, mLauncher.mUiApp.ActiveUIDocument.Document.PathName);
 
             // Inspecting a file that is open uses it and leaves it open.
+            Check("Chair.rfa", "Office.rte");
             Ui.Click(mForm, "mCheckButton");
             Assert.Equal(3, mLauncher.mUiApp.Application.Documents.Count);
             Assert.Equal(3, Ui.Find<ListView>(mForm, "mResultsListView").Items.Count);
