@@ -14,7 +14,7 @@ namespace SharedParametersCheck
     public string mFileName;
     public ICollection<Element> mSharedParameterElements;
     public Document mDoc;
-    public ICollection<Element>   founds;
+    public ICollection<Element> mAllElements;
     public Dictionary<string, SharedParameterInfo> mDocumentSharedParameterDict;
     public QUASALIAFileInfo mFileInfo;
     private Dictionary<string, string> mDataTypeDictionary;
@@ -29,21 +29,18 @@ namespace SharedParametersCheck
       {
         mFileInfo = fi;
         mDoc = doc;
-        string p = mDoc.PathName;
-        mFileName = Path.GetFileName(p);
+        mFileName = Path.GetFileName(mDoc.PathName);
         buildDataTypeDictionary();
-        FilteredElementCollector g = new FilteredElementCollector(mDoc);
+        FilteredElementCollector collector = new FilteredElementCollector(mDoc);
 
-        mSharedParameterElements = g.OfClass(typeof(SharedParameterElement)).ToElements();
+        mSharedParameterElements = collector.OfClass(typeof(SharedParameterElement)).ToElements();
 
-        // Joining element types and instances gives every element in the model, which founds holds
-        // for matching against parameters.
-        var c1 = new FilteredElementCollector(mDoc).WhereElementIsElementType();
-        var c2 = new FilteredElementCollector(mDoc).WhereElementIsNotElementType();
+        // Joining element types and instances gives every element in the model, which mAllElements
+        // holds for matching against parameters.
+        var typeCollector = new FilteredElementCollector(mDoc).WhereElementIsElementType();
+        var instanceCollector = new FilteredElementCollector(mDoc).WhereElementIsNotElementType();
 
-        var c3 = c1.UnionWith(c2);
-
-        founds = c3.ToElements();
+        mAllElements = typeCollector.UnionWith(instanceCollector).ToElements();
 
 
         mDocumentSharedParameterDict = new Dictionary<string, SharedParameterInfo>();
@@ -53,37 +50,36 @@ namespace SharedParametersCheck
 
           if (spe != null)
           {
-            string g1 = spe.GuidValue.ToString();
+            string guid = spe.GuidValue.ToString();
 
 
-            var internaldef = spe.GetDefinition() as InternalDefinition;
+            var internalDefinition = spe.GetDefinition();
 
             // The data type id is reduced to a short name. For example,
             // "autodesk.spec.aec:length-2.0.0" becomes "aec:length", which the lookup turns into
             // "LENGTH".
-            string s = "?";
-            s = internaldef.GetDataType().TypeId;
+            string dataType = internalDefinition.GetDataType().TypeId;
             // Ids such as "autodesk.spec:spec.bool-..." have a colon after "spec", so this replace
             // leaves them alone. The lookup keys keep that prefix for this reason.
-            s = s.Replace("autodesk.spec.", "");
-            var i = s.IndexOf('-');
+            dataType = dataType.Replace("autodesk.spec.", "");
+            var i = dataType.IndexOf('-');
             if (i >= 0)
             {
-              s = s.Substring(0, i);
+              dataType = dataType.Substring(0, i);
             }
-            s = convertDataType(s);
+            dataType = convertDataType(dataType);
 
 
             // When two elements share a GUID, the first one is kept and each later one only raises
             // a warning.
-            if (!mDocumentSharedParameterDict.ContainsKey(g1))
+            if (!mDocumentSharedParameterDict.ContainsKey(guid))
             {
-              SharedParameterInfo spei = new SharedParameterInfo(spe.Name, g1, spe, s);
-              mDocumentSharedParameterDict.Add(g1, spei);
+              SharedParameterInfo spi = new SharedParameterInfo(spe.Name, guid, spe, dataType);
+              mDocumentSharedParameterDict.Add(guid, spi);
             }
             else
             {
-              MessageBox.Show("Duplicate Guid: " + g1, "Shared Parameters Check", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+              MessageBox.Show("Duplicate Guid: " + guid, "Shared Parameters Check", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
           }
         }

@@ -313,10 +313,10 @@ namespace SharedParametersCheck
         {
             if (progress)
             {
-                mProgressBarUtils.Start("Finding Elements", documentInfo.founds.Count);
+                mProgressBarUtils.Start("Finding Elements", documentInfo.mAllElements.Count);
             }
 
-            foreach (Element e in documentInfo.founds)
+            foreach (Element e in documentInfo.mAllElements)
             {
                 // Cancelling is honoured only when this runs with a progress bar, which is the
                 // current-project path.
