@@ -91,7 +91,7 @@ namespace SharedParametersCheck
             this.mResultsListView.TabIndex = 0;
             this.mResultsListView.UseCompatibleStateImageBehavior = false;
             this.mResultsListView.View = System.Windows.Forms.View.Details;
-            this.mResultsListView.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.mParametersListView_ColumnClick);
+            this.mResultsListView.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.mResultsListView_ColumnClick);
             this.mResultsListView.SelectedIndexChanged += new System.EventHandler(this.mResultsListView_SelectedIndexChanged);
             // 
             // mOptionsGroupBox

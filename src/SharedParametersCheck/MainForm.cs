@@ -54,7 +54,7 @@ namespace SharedParametersCheck
         private void mForm_Load(object sender, EventArgs e)
         {
             // POSITION WINDOW
-            this.Text = this.Text = this.Text + string.Format(" [{0} {1}]",
+            this.Text = this.Text + string.Format(" [{0} {1}]",
            Properties.Resources.Version, Properties.Resources.Date);
 
 
@@ -233,9 +233,9 @@ namespace SharedParametersCheck
                             {
                                 theDoc = mUiApp.OpenAndActivateDocument(pathName).Document;
                             }
-                            catch (System.Exception exy)
+                            catch (System.Exception ex)
                             {
-                                JR.Utils.GUI.Forms.FlexibleMessageBox.Show(string.Format("Unable to open file: '{0}'\nException: {1}\nPerhaps saved with a later version of Revit.", pathName, exy.Message),
+                                JR.Utils.GUI.Forms.FlexibleMessageBox.Show(string.Format("Unable to open file: '{0}'\nException: {1}\nPerhaps saved with a later version of Revit.", pathName, ex.Message),
                          MSGBOXTITLE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                                 // A file that cannot be opened is skipped without a progress
                                 // update and is not cached, so a later run tries it again.
@@ -301,10 +301,9 @@ namespace SharedParametersCheck
         {
             // This rebuilds the list from every cached document without opening any file again.
             mResultsListView.Items.Clear();
-            foreach (KeyValuePair<String, DocumentInfo> kvcp in mDocumentInfoDictionary)
+            foreach (KeyValuePair<String, DocumentInfo> kvPair in mDocumentInfoDictionary)
             {
-                String filename = kvcp.Key;
-                DocumentInfo documentInfo = kvcp.Value;
+                DocumentInfo documentInfo = kvPair.Value;
                 DisplayResults(documentInfo, false);
             }
         }
@@ -361,11 +360,11 @@ namespace SharedParametersCheck
                 if (e.IsValidObject)
                 {
 
-                    var sfe = e as SharedParameterElement;
-                    if (sfe != null)
+                    var spe = e as SharedParameterElement;
+                    if (spe != null)
                     {
 
-                        string guid = sfe.GuidValue.ToString();
+                        string guid = spe.GuidValue.ToString();
                         if (documentInfo.mDocumentSharedParameterDict.ContainsKey(guid))
                         {
                             SharedParameterInfo spi = documentInfo.mDocumentSharedParameterDict[guid];
@@ -626,7 +625,7 @@ namespace SharedParametersCheck
             string[] row = new string[mFilesListView.Columns.Count];
 
 
-            String filterFilter = mFilterTextBox.Text.Trim();
+            String filesFilter = mFilterTextBox.Text.Trim();
 
             mProgressBarUtils.Start("Listing Files", mFolderSearch.mFileList.Count);
 
@@ -637,7 +636,7 @@ namespace SharedParametersCheck
                     break;
                 }
 
-                if (filterFilter.Equals("") || ContainsFilterWord(fi.mFileName, filterFilter))
+                if (filesFilter.Equals("") || ContainsFilterWord(fi.mFileName, filesFilter))
                 {
                     ListViewItem lvi = null;
 
@@ -689,8 +688,7 @@ namespace SharedParametersCheck
                     // columns use for sorting instead of the display text.
                     lvi.SubItems[fileNameColNum].Tag = fi;
                     lvi.SubItems[fileSizeColNum].Tag = fi.mFileInfo.Length;
-                    DateTime lastWriteTime = fi.mFileInfo.LastWriteTime;
-                    lvi.SubItems[dateColNum].Tag = lastWriteTime;
+                    lvi.SubItems[dateColNum].Tag = fi.mFileInfo.LastWriteTime;
                     lvi.SubItems[paramCountColNum].Tag = status;
 
                     mProgressBarUtils.Update(1);
@@ -707,7 +705,7 @@ namespace SharedParametersCheck
         }
 
 
-        void mParametersListView_ColumnClick(Object sender, ColumnClickEventArgs e)
+        void mResultsListView_ColumnClick(Object sender, ColumnClickEventArgs e)
         {
             //Sort the items acording to the column that was clicked
             mResultsListViewUtils.SortColumn(e.Column, SortOrder.None);
@@ -862,9 +860,7 @@ namespace SharedParametersCheck
 
                 foreach (ListViewItem lvItem in mResultsListView.Items)
                 {
-                    columnNum = 1;
-                    // Cell indexes start at 1, so sub-item i goes to column i + 1. columnNum is
-                    // reset by this loop itself, not by the line above.
+                    // Cell indexes start at 1, so sub-item i goes to column i + 1.
                     for (columnNum = 0; columnNum < lvItem.SubItems.Count; columnNum++)
                     {
                         String cellValue = lvItem.SubItems[columnNum].Text;
@@ -1039,9 +1035,9 @@ namespace SharedParametersCheck
                                 {
                                     theDoc = mUiApp.OpenAndActivateDocument(pathName).Document;
                                 }
-                                catch (System.Exception exy)
+                                catch (System.Exception ex)
                                 {
-                                    JR.Utils.GUI.Forms.FlexibleMessageBox.Show(string.Format("Unable to open file: '{0}'\nException: {1}\nPerhaps saved with a later version of Revit.", pathName, exy.Message),
+                                    JR.Utils.GUI.Forms.FlexibleMessageBox.Show(string.Format("Unable to open file: '{0}'\nException: {1}\nPerhaps saved with a later version of Revit.", pathName, ex.Message),
                              MSGBOXTITLE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                                     return;
                                 }
@@ -1151,11 +1147,11 @@ namespace SharedParametersCheck
 
 
 
-                String template2 = string.Format(template, paramGUID, paramName, paramType, "→");
+                String arrowLine = string.Format(template, paramGUID, paramName, paramType, "→");
                 Clipboard.SetText(string.Format(template, paramGUID,paramName, paramType, "\t"));
 
 
-                JR.Utils.GUI.Forms.FlexibleMessageBox.Show("The following line (with tabs denoted as arrows) has been copied to the clipboard:\n\n" + template2 + "\n\nThis can be pasted into a Shared Parameters TXT file."
+                JR.Utils.GUI.Forms.FlexibleMessageBox.Show("The following line (with tabs denoted as arrows) has been copied to the clipboard:\n\n" + arrowLine + "\n\nThis can be pasted into a Shared Parameters TXT file."
                    +"\n\nNote: With Revit 2022 the parameter type needs to be changed to match strings used by Shared Parameter Files" , MSGBOXTITLE,
                  MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -1251,19 +1247,17 @@ namespace SharedParametersCheck
                             {
                                 uiDoc = mUiApp.OpenAndActivateDocument(pathName);
                             }
-                            catch (System.Exception exy)
+                            catch (System.Exception ex)
                             {
-                                JR.Utils.GUI.Forms.FlexibleMessageBox.Show(string.Format("Unable to open file: '{0}'\nException: {1}\nPerhaps saved with a later version of Revit.", pathName, exy.Message),
+                                JR.Utils.GUI.Forms.FlexibleMessageBox.Show(string.Format("Unable to open file: '{0}'\nException: {1}\nPerhaps saved with a later version of Revit.", pathName, ex.Message),
                          MSGBOXTITLE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                                 continue;
                             }
                             if (uiDoc != null)
                             {
-                                Autodesk.Revit.DB.Document theDoc = uiDoc.Document;
-
                                 // The project is made active again after each file opens, so the
                                 // opened files stay open behind it.
-                                uiDoc = mUiApp.OpenAndActivateDocument(mProjectDoc.PathName);
+                                mUiApp.OpenAndActivateDocument(mProjectDoc.PathName);
 
                                 if (opened.Equals(""))
                                 {
