@@ -45,24 +45,24 @@ namespace SharedParametersCheck
         // "Autodesk.Revit.DB.Wall" gives "Wall".
         string s = e.ToString();
         string[] sa = s.Split(new char[] {'.'});
-        var telem = sa[sa.Length-1];
+        var typeLabel = sa[sa.Length-1];
         // Family types are labelled "FamilyName: TypeName" and instances "FamilyInstance(Name)",
         // so that different families stay apart.
-        if (telem.Equals("FamilySymbol")) 
+        if (typeLabel.Equals("FamilySymbol")) 
         { 
-          FamilySymbol fe = e as FamilySymbol;
-          telem = fe.FamilyName + ": " + fe.Name;
+          FamilySymbol fs = e as FamilySymbol;
+          typeLabel = fs.FamilyName + ": " + fs.Name;
         }
-        else if (telem.Equals("FamilyInstance"))
+        else if (typeLabel.Equals("FamilyInstance"))
         {
           FamilyInstance fi = e as FamilyInstance;
-          telem = telem + "(" + fi.Name + ")";
+          typeLabel = typeLabel + "(" + fi.Name + ")";
         }
 
         // Each label is listed only once, however many elements share it.
-        if (!l.Contains(telem))
+        if (!l.Contains(typeLabel))
         {
-          l.Add(telem);
+          l.Add(typeLabel);
         }
       }
 
